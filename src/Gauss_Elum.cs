@@ -59,9 +59,8 @@ namespace Gauss_Elum
                 for (int j = k; j < Row; j++)
                 {
                     // Picks the nonzero entry of smallest absolute value at or below row k,
-                    // preferring the positive one on a tie. Because division starts at
-                    // matrix[k,k], a zero diagonal entry means no row is chosen.
-                    if ((Math.Abs(matrix[j, k]) < Math.Abs(division) | Math.Abs(matrix[j, k]) == Math.Abs(division) & matrix[j, k] > division) & matrix[j, k] != 0)
+                    // preferring the positive one on a tie.
+                    if ((division == 0 | Math.Abs(matrix[j, k]) < Math.Abs(division) | Math.Abs(matrix[j, k]) == Math.Abs(division) & matrix[j, k] > division) & matrix[j, k] != 0)
                     {
                         division = matrix[j, k];
                         number_1 = j;
@@ -71,8 +70,7 @@ namespace Gauss_Elum
                         sum = 1;
                     }
                 }
-                // When the diagonal entry is zero, the whole column is skipped.
-                if (sum != 0 & matrix[k, k] != 0)
+                if (sum != 0)
                 {
                     if (number_1 != k)
                     {

@@ -44,5 +44,19 @@ namespace Gauss_Elum.Tests
             Assert.Contains("Замена строки 1 на строку 2\n1 2 \n3 1 \n\n Коэфициент определителя = -1\n", output);
             Assert.Contains("1 2 \n0 -5 \n\n Коэфициент определителя = -1\n", output);
         }
+
+        [Fact]
+        public void A_zero_on_the_diagonal_swaps_in_a_nonzero_pivot_and_a_zero_column_stays()
+        {
+            string output = Run("3\n3\n0 2 1\n1 1 1\n2 1 0\n");
+            Assert.Contains("Замена строки 1 на строку 2\n", output);
+            Assert.Contains("Вычитание строки 1 помноженной на 2 из строки 3\n", output);
+            Assert.Contains("Замена строки 2 на строку 3\n", output);
+            Assert.Contains("Вычитание строки 2 помноженной на -2 из строки 3\n", output);
+            Assert.Contains("1 1 1 \n0 -1 -2 \n0 0 -3 \n\n Коэфициент определителя = 1\n", output);
+
+            output = Run("2\n2\n0 1\n0 2\n");
+            Assert.DoesNotContain("строки", output);
+        }
     }
 }

@@ -49,7 +49,7 @@ namespace Gauss_Elum
             // changes only on swaps and row scalings.
             Console.WriteLine("\n Коэфициент определителя = " + Determinant_0.ToString() + "\n");
             // The last row has no rows below it to eliminate, so it never becomes a pivot row.
-            for (int k = 0; k < Row - 1; k++)
+            for (int k = 0; k < Row - 1 & k < Column; k++)
             {
                 division = matrix[k, k];
                 number_1 = k;

@@ -58,5 +58,12 @@ namespace Gauss_Elum.Tests
             output = Run("2\n2\n0 1\n0 2\n");
             Assert.DoesNotContain("строки", output);
         }
+
+        [Fact]
+        public void More_rows_than_columns_plus_one_stops_at_the_last_column()
+        {
+            string output = Run("4\n2\n1 2\n3 4\n5 6\n7 8\n");
+            Assert.Contains("1 2 \n0 -2 \n0 0 \n0 0 \n\n Коэфициент определителя = 1\n", output);
+        }
     }
 }

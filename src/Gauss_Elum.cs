@@ -28,10 +28,7 @@ namespace Gauss_Elum
             // Values may span any number of lines. Reading continues until at least Row*Column
             // numbers are collected, and any surplus on the last line is ignored by the fill loop.
             while (numbers.Count < Row * Column)
-                numbers.AddRange(Console.ReadLine().Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Select(delegate (string x) 
-                {
-                    return double.Parse(x);
-                }).ToList<double>());
+                numbers.AddRange(Console.ReadLine().Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Select(double.Parse));
             for (int i = 0; i < Row; i++)
             for (int k = 0; k < Column; k++)
             {
@@ -64,7 +61,7 @@ namespace Gauss_Elum
                     {
                         pivot = matrix[j, k];
                         pivot_row = j;
-                    };
+                    }
                     if (matrix[j, k] != 0 & j != k)
                     {
                         nonzero_below = 1;
@@ -117,8 +114,7 @@ namespace Gauss_Elum
                         Multiplier = matrix[j, k] / matrix[k, k];
                         for (int i = k; i < Column; i++)
                             matrix[j, i] = matrix[j, i] - matrix[k, i] * Multiplier;
-                        Console.WriteLine("Вычитание строки " + (k + 1).ToString() + " помноженной на " + Multiplier.ToString() + " из строки " + (j + 1).ToString()
-                            );
+                        Console.WriteLine("Вычитание строки " + (k + 1).ToString() + " помноженной на " + Multiplier.ToString() + " из строки " + (j + 1).ToString());
                         for (int row = 0; row < Row; row++)
                         {
                             for (int i = 0; i < Column; i++)
